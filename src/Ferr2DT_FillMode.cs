@@ -1,0 +1,11 @@
+/// <summary>
+/// Explicit values fix each member's integer; renumbering changes any stored integer.
+/// </summary>
+public enum Ferr2DT_FillMode {
+	Closed = 0,
+	Skirt = 1,
+	None = 2,
+	InvertedClosed = 3,
+	FillOnlyClosed = 4,
+	FillOnlySkirt = 5
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class tutlevel2 : MonoBehaviour{
+
+	public Button home;
+
+	void Awake(){
+		
+		// Needs an object named GM holding a GM component when Awake runs.
+		GM gref = GameObject.Find("GM").GetComponent<GM>();
+		home = gameObject.GetComponent<Button>();
+		home.onClick.AddListener(() => gref.TutorialLvl2());
+
+	}
+
+}
