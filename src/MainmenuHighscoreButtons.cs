@@ -9,4 +9,17 @@ public class MainmenuHighscoreButtons : MonoBehaviour {
 
 	public static List<string> players = new List<string>();
 	public static List<string> points = new List<string>();
+
+	// The saved top five, slots with a score only.
+	void Start () {
+		string[] names = {"First", "Second", "Third", "Fourth", "Fifth"};
+		players.Clear();
+		points.Clear();
+		for (int i = 0; i < names.Length; i++) {
+			if (PlayerPrefs.GetInt("Score" + (i + 1)) > 0) {
+				players.Add(PlayerPrefs.GetString(names[i]));
+				points.Add(PlayerPrefs.GetInt("Score" + (i + 1)).ToString());
+			}
+		}
+	}
 }

@@ -54,7 +54,7 @@ public class Moving : MonoBehaviour {
     Matrix4x4 tmp;
     Vector3 scale; 
 
-    public static bool boostiFx;
+    public static bool boostiFx { get { return ParticleController.particlesEnabled; } set { ParticleController.particlesEnabled = value; } }
 
     public static bool airBorne;
 
@@ -196,6 +196,7 @@ public class Moving : MonoBehaviour {
             if (currentSpeed.x > 25 || timer2 >= 1f)
             {
                 boostable = false;
+                boostiFx = false;
                 timer2 = 0;
             }
 

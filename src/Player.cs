@@ -12,6 +12,18 @@ public class Player : MonoBehaviour {
         {
             GameManager.ended = true;
         }
+        else if (coll.gameObject.tag == "Ground")
+        {
+            Moving.isGrounded = true;
+        }
+	}
+
+	void OnCollisionExit2D (Collision2D coll)
+	{
+        if (coll.gameObject.tag == "Ground")
+        {
+            Moving.isGrounded = false;
+        }
 	}
 
 	// On a Trigger Enter with Collider

@@ -16,6 +16,7 @@ public class SoundManager : MonoBehaviour {
         {
             DontDestroyOnLoad(this.gameObject);
             instance = this;
+            StartMainMusic();
         }
         else
         {
@@ -25,13 +26,11 @@ public class SoundManager : MonoBehaviour {
             }
             
         }
-        // Also runs on a copy that is being destroyed, so that copy briefly starts music too.
-        StartMainMusic();
     }
     void StartMainMusic()
     {
         mainMusicOn = true;
-        mainMusic.clip = effects[(int)Enums.Sounds.MainMusic];
+        mainMusic.clip = effects[(int)Enums.Sounds.MenuMusic];
         mainMusic.Play();
     }
     /// <summary>

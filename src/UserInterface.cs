@@ -131,6 +131,7 @@ public class UserInterface : MonoBehaviour {
 		else if (ended){
 			Time.timeScale = 0;
 	 			if (GUI.Button(new Rect(Screen.width/2 - scoreAreaWidth/2, Screen.height/2 - scoreAreaHeight/2+ scoreAreaHeight, 135, 30), "Return to main menu")){
+					Time.timeScale = 1;
 					Application.LoadLevel(0);
 		 		}
 		}
