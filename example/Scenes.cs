@@ -52,7 +52,7 @@ public static class Scenes
         var mover = camera.AddComponent<CameraMover>();
         mover.map = map;
         mover.speed = 0.2f;
-        mover.friction = 0.1f;
+        mover.friction = 0.5f;
         mover.mouseScroll = true;
         for (int i = 1; i <= 3; i++)
         {
@@ -164,7 +164,7 @@ public static class Scenes
         var shake = rig.AddComponent<ScreenShake>();
         shake.cam = camera;
         shake.shakeAmount = 0.3f;
-        shake.decreaseF = 1;
+        shake.decreaseF = 1.2f;
         var spawner = cameraObject.AddComponent<BirdSpawner>();
         spawner.bird = bird;
         spawner.offset = new Vector2(4, 2);

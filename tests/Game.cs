@@ -30,17 +30,18 @@ static class Game
     public static void Start(int scene)
     {
         Host.quit = Host.fire1 = false;
-        if (SoundManager.instance != null) UnityEngine.Object.Destroy(SoundManager.instance.gameObject);
-        if (Host.frame > 0) Host.Frame();
+        Load(0); // leaves the last test's scene before it runs another frame
+        UnityEngine.Object.Destroy(SoundManager.instance.gameObject);
+        Host.Frame();
+        Out.GetStringBuilder().Clear();
         Time.timeScale = 1;
         Application.targetFrameRate = -1;
         Application.platform = RuntimePlatform.LinuxPlayer;
         AudioListener.volume = 1;
-        helper.locked = false;
+        helper.locked = Moving.boostable = Moving.boosthelper = false;
         typeof(UnityEngine.Random).GetField("generator", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Random(0));
         Load(0);
         if (scene > 0) Load(scene);
-        Out.GetStringBuilder().Clear();
     }
 
     public static void Load(int scene)
@@ -58,6 +59,15 @@ static class Game
 
     public static T Get<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
     public static Vector3 At(string name) => GameObject.Find(name).transform.position;
+
+    /// <summary>The screen point, "x y", where the named object's position shows.</summary>
+    public static string ScreenOf(string name)
+    {
+        var camera = Camera.main;
+        float unit = 2 * camera.orthographicSize / Screen.height;
+        Vector3 p = At(name), c = camera.transform.position;
+        return $"{(p.x - c.x) / unit + Screen.width / 2f:0} {(p.y - c.y) / unit + Screen.height / 2f:0}";
+    }
 
     /// <summary>Runs frames until the condition holds, at most limit.</summary>
     public static void Until(Func<bool> condition, int limit = 2000)
