@@ -189,8 +189,6 @@ public class RunTests
             Game.Until(() => GameManager.ended);
             Game.Run("frames 30");
             string expected = $"http://scores.example/data/sethighscore.php?name=Ann&score={GameManager.currentPoints}&berries=2&distance={GameManager.meteresTravelled}";
-            for (int i = 0; i < 50 && !posts.Contains(expected); i++) Thread.Sleep(100);
-            Thread.Sleep(300);
             Assert.Single(posts, expected);
         }
         finally

@@ -65,7 +65,7 @@ namespace UnityEngine
             {
                 routines.Remove(r);
                 if (r.owner == null || !r.owner.gameObject.activeInHierarchy) continue;
-                if (Time.time < r.until || r.routine.Current is WWW www && !www.isDone) routines.Add(r);
+                if (Time.time < r.until) routines.Add(r);
                 else StartCoroutine(r.owner, r.routine);
             }
             SendAll("LateUpdate");
@@ -157,7 +157,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Runs the routine to its next yield; it waits there for a time, a WWW or the next frame.</summary>
+        /// <summary>Runs the routine to its next yield; it waits there for a time or the next frame.</summary>
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine.MoveNext())

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -46,31 +45,29 @@ namespace UnityEngine
         public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
     }
 
-    /// <summary>Posts the form url-encoded with HttpClient, so the standard HTTP_PROXY setting applies.</summary>
+    /// <summary>
+    /// Posts the form url-encoded with HttpClient, so the standard HTTP_PROXY setting applies. The post is
+    /// finished when the constructor returns, so a run's score is sent even when the host stops right after.
+    /// </summary>
     public class WWW
     {
         static readonly HttpClient client = new HttpClient();
-        readonly Task post;
         public string text, error;
-        public bool isDone => post.IsCompleted;
+        public bool isDone { get; private set; }
 
         public WWW(string url, WWWForm form)
         {
-            post = Post(url, form);
-        }
-
-        async Task Post(string url, WWWForm form)
-        {
             try
             {
-                var response = await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
-                text = await response.Content.ReadAsStringAsync();
+                var response = client.PostAsync(url, new FormUrlEncodedContent(form.fields)).Result;
+                text = response.Content.ReadAsStringAsync().Result;
                 if (!response.IsSuccessStatusCode) error = $"{(int)response.StatusCode} {response.ReasonPhrase}";
             }
             catch (Exception e)
             {
-                error = e.Message;
+                error = e.InnerException?.Message ?? e.Message;
             }
+            isDone = true;
         }
     }
 }
