@@ -121,7 +121,7 @@ public static class Scenes
         moving.lol1 = 15.6f;
         moving.lol2 = 1.665f;
         moving.pelaaja = player.transform;
-        moving.audioClips = new[] { "Roll", "Jump", "Land", "Slow", "Stop", "Fall", "Hit", "Boost" }.Select(Clip).ToArray();
+        moving.audioClips = Enumerable.Range(0, 7).Select(i => Clip("Moving" + i)).Append(Clip("Boost")).ToArray();
         player.AddComponent<Player>().audioClips = new[] { Clip("Chili"), Clip("Berry") };
         player.AddComponent<AudioSource>();
         player.AddComponent<Animator>();

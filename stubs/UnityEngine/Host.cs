@@ -95,7 +95,7 @@ namespace UnityEngine
             building = true;
             scenes[loaded].build();
             building = false;
-            foreach (var b in Behaviours()) Awake(b);
+            foreach (var b in Active().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList()) Awake(b);
         }
 
         static bool Kept(GameObject o) => o.kept || o.transform.parent is Transform p && Kept(p.gameObject);
