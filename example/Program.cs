@@ -21,7 +21,8 @@ public static class Program
         string line;
         while (!Host.quit && (line = input.ReadLine()) != null)
         {
-            var words = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            string text = line.Split('#')[0];
+            var words = text.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0) continue;
             float F(int i) => float.Parse(words[i], CultureInfo.InvariantCulture);
             switch (words[0])
@@ -47,7 +48,7 @@ public static class Program
                     };
                     break;
                 case "key": Host.keys.Add(Enum.Parse<KeyCode>(words[1], true)); break;
-                case "type": Host.typed = line.Substring(line.IndexOf("type") + 5).Replace("\\b", "\b"); break;
+                case "type": Host.typed = text.Substring(text.IndexOf("type") + 5).Replace("\\b", "\b"); break;
                 case "press": Host.Press(string.Join(" ", words, 1, words.Length - 1)); break;
                 case "show": output.Write(Host.Show()); break;
                 default: output.WriteLine("unknown command: " + words[0]); break;

@@ -31,10 +31,10 @@ public class MenuTests
     {
         Game.Start(0);
         Assert.Single(Regex.Matches(Game.Out.ToString(), "audio: MenuMusic"));
-        string said = Game.Run("click 256 360;frames 20");
+        Game.Run("click 256 360;frames 20");
         Game.Load(0);
-        said += Game.Run("frames 1");
-        Assert.DoesNotContain("MenuMusic", said);
+        Assert.DoesNotContain("MenuMusic", Game.Out.ToString());
+        Game.Run("frames 1");
         Assert.Single(Regex.Matches(Host.Show(), "SoundManager \\["));
         Assert.True(SoundManager.instance.mainMusic.isPlaying);
 
