@@ -118,6 +118,7 @@ public static class Scenes
         var moving = player.AddComponent<Moving>();
         moving.defaultSpeed = 10;
         moving.acceleration = 1;
+        // A short start boost: one frame past speed 25 (which ends it), then back at defaultSpeed.
         moving.lol1 = 15.6f;
         moving.lol2 = 1.665f;
         moving.pelaaja = player.transform;
