@@ -215,8 +215,8 @@ namespace UnityEngine
         public static void Log(object message) => Console.WriteLine(message);
     }
 
-    public enum KeyCode { None, Escape }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { Escape }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {
@@ -262,9 +262,6 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public static class SceneManager
-    {
-        public static void LoadScene(int index) => Application.LoadLevel(index);
-        public static void LoadScene(string name) => Application.LoadLevel(name);
-    }
+    /// <summary>Only imported by src/, which loads scenes through Application.</summary>
+    public static class SceneManager { }
 }

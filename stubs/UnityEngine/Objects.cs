@@ -41,9 +41,10 @@ namespace UnityEngine
                             field.SetValue(clone, replacement);
             var transforms = map.Values.OfType<Transform>().ToList();
             transforms.ForEach(t => t.children = new List<Transform>());
-            ((GameObject)map[root]).transform.parentField = null;
+            var copy = ((GameObject)map[root]).transform;
+            copy.parentField = null;
             transforms.ForEach(t => t.parentField?.children.Add(t));
-            ((GameObject)map[root]).transform.position = position;
+            copy.position = position;
             foreach (var o in map.Values.OfType<GameObject>()) Host.objects.Add(o);
             foreach (var b in map.Values.OfType<MonoBehaviour>()) Host.Awake(b);
             return (T)map[original];
@@ -64,7 +65,6 @@ namespace UnityEngine
             transform = AddComponent<Transform>();
         }
 
-        public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
         public void SetActive(bool value) => active = value;
 

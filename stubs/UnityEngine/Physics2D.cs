@@ -5,21 +5,19 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
+    public enum ForceMode2D { Impulse }
 
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float mass = 1, gravityScale = 1;
+        public float mass = 1;
 
-        public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force) =>
-            velocity += mode == ForceMode2D.Impulse ? force / mass : force * Time.deltaTime / mass;
+        public void AddForce(Vector2 force, ForceMode2D mode) => velocity += force / mass;
     }
 
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
         internal virtual Rect Shape => new Rect();
 
         internal Rect Box
@@ -28,7 +26,7 @@ namespace UnityEngine
             {
                 var s = Shape;
                 var p = transform.position;
-                return new Rect(s.x + p.x + offset.x, s.y + p.y + offset.y, s.width, s.height);
+                return new Rect(s.x + p.x, s.y + p.y, s.width, s.height);
             }
         }
 
@@ -91,7 +89,7 @@ namespace UnityEngine
             var colliders = Colliders();
             foreach (var body in Host.Active().Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
             {
-                body.velocity += new Vector2(0, -9.81f * body.gravityScale * dt);
+                body.velocity += new Vector2(0, -9.81f * dt);
                 body.transform.position += (Vector3)(body.velocity * dt);
                 foreach (var own in colliders.Where(c => !c.isTrigger && c.Body == body))
                     foreach (var wall in colliders.Where(c => !c.isTrigger && c.Body == null))
