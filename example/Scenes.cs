@@ -31,6 +31,13 @@ public static class Scenes
         return box;
     }
 
+    /// <summary>Adds two components to the object and returns the second.</summary>
+    static T Add<TFirst, T>(GameObject o) where TFirst : Component, new() where T : Component, new()
+    {
+        o.AddComponent<TFirst>();
+        return o.AddComponent<T>();
+    }
+
     static AudioClip Clip(string name) => new AudioClip { name = name, length = name.EndsWith("Music") ? 120 : 1 };
     static Texture2D Art(string name) => new Texture2D { name = name };
 
@@ -68,12 +75,8 @@ public static class Scenes
         manager.soundsources = Enumerable.Range(0, 3).Select(i => sound.AddComponent<AudioSource>()).ToArray();
         manager.effects = Enum.GetNames(typeof(Enums.Sounds)).Select(Clip).ToArray();
         Obj("MusicButton", 0, 0).AddComponent<Button>().onClick.AddListener(() => SoundManager.instance.MainMusicOnOff());
-        var tutorial1 = Obj("Tutorial1Button", 0, 0);
-        tutorial1.AddComponent<Button>();
-        tutorial1.AddComponent<tutlevel>();
-        var tutorial2 = Obj("Tutorial2Button", 0, 0);
-        tutorial2.AddComponent<Button>();
-        tutorial2.AddComponent<tutlevel2>();
+        Add<Button, tutlevel>(Obj("Tutorial1Button", 0, 0));
+        Add<Button, tutlevel2>(Obj("Tutorial2Button", 0, 0));
         var touchText = Obj("TouchText", 0, 0);
         touchText.AddComponent<uitext>().touchtext = touchText.AddComponent<Text>();
 
@@ -90,12 +93,8 @@ public static class Scenes
         Obj("Highscores", 0, 0).AddComponent<MainmenuHighscoreButtons>();
         for (int i = 1; i <= 5; i++)
         {
-            var name = Obj("Name" + i, 0.4f, 0.9f - i * 0.1f);
-            name.AddComponent<GUIText>();
-            name.AddComponent<ScorePlayerName>().sequence = i;
-            var points = Obj("Points" + i, 0.6f, 0.9f - i * 0.1f);
-            points.AddComponent<GUIText>();
-            points.AddComponent<ScorePoints>().sequence = i;
+            Add<GUIText, ScorePlayerName>(Obj("Name" + i, 0.4f, 0.9f - i * 0.1f)).sequence = i;
+            Add<GUIText, ScorePoints>(Obj("Points" + i, 0.6f, 0.9f - i * 0.1f)).sequence = i;
         }
 
         var system = Obj("System", 0, 0);
@@ -207,18 +206,14 @@ public static class Scenes
             follow.dillo = player.transform;
             follow.trail = trail.GetComponent<TrailRenderer>();
         }
-        var particles = Obj("BoostParticles", 0, 0);
-        particles.AddComponent<ParticleSystem>();
-        particles.AddComponent<ParticleController>();
+        Add<ParticleSystem, ParticleController>(Obj("BoostParticles", 0, 0));
         var background = Obj("Background", 0, 0).AddComponent<Parallax2D>();
         background.player = player.transform;
         background.layerOffsetX = 2;
         background.layeerY = 4;
 
         Obj("GM", 0, 0).AddComponent<GM>();
-        var pause = Obj("PauseButton", 0, 0);
-        pause.AddComponent<Button>();
-        pause.AddComponent<ClickListenerInit>();
+        Add<Button, ClickListenerInit>(Obj("PauseButton", 0, 0));
         var next = Obj("NextLevelButton", 0, 0);
         next.AddComponent<Button>().onClick.AddListener(next.AddComponent<preftest>().lvl);
         Obj("GameManager", 0, 0).AddComponent<GameManager>().player = player.transform;
@@ -227,12 +222,8 @@ public static class Scenes
         userInterface.resetButton = Art("reset");
         userInterface.chiliBox = Art("chili");
         ui.AddComponent<UploadScores>();
-        var distance = Obj("Distance", 0.1f, 0.9f);
-        distance.AddComponent<GUIText>();
-        distance.AddComponent<ShowCurrentDistance>();
-        var score = Obj("Score", 0.1f, 0.85f);
-        score.AddComponent<GUIText>();
-        score.AddComponent<ShowCurrentScores>();
+        Add<GUIText, ShowCurrentDistance>(Obj("Distance", 0.1f, 0.9f));
+        Add<GUIText, ShowCurrentScores>(Obj("Score", 0.1f, 0.85f));
         if (prototype)
         {
             var restart = Obj("RestartButton", 0, 0);

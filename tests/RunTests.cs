@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Collections.Concurrent;
-using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
@@ -185,11 +183,11 @@ public class RunTests
         try
         {
             Game.Start(1);
-            GameManager.playername = "Ann"; // tells this run's post from those of earlier tests
+            GameManager.playername = "Ann";
             Game.Until(() => GameManager.ended);
             Game.Run("frames 30");
             string expected = $"http://scores.example/data/sethighscore.php?name=Ann&score={GameManager.currentPoints}&berries=2&distance={GameManager.meteresTravelled}";
-            Assert.Single(posts, expected);
+            Assert.Equal(new[] { expected }, posts);
         }
         finally
         {
