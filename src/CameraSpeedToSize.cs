@@ -44,7 +44,7 @@ public class CameraSpeedToSize : MonoBehaviour
 
 	void Update()
 	{
-		if(!(float.IsNaN(transform.position.x)) || !(float.IsNaN(transform.position.y)) || !(float.IsNaN(transform.position.z)))
+		if(float.IsNaN(transform.position.x) || float.IsNaN(transform.position.y) || float.IsNaN(transform.position.z))
 		{
 			transform.position = new Vector3(target.position.x + playerPlusX, target.position.y + playerPlusY, -7);
 		}

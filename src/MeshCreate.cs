@@ -176,9 +176,8 @@ public class MeshCreate : MonoBehaviour {
             vertexPoints.Clear();
 
 
-            // A fresh mesh is built every frame while drawing.
-            Mesh mesh = new Mesh();
-            GetComponent<MeshFilter>().mesh = mesh;
+            // The filter's mesh is cleared and refilled every frame while drawing.
+            Mesh mesh = GetComponent<MeshFilter>().mesh;
             mesh.Clear();
             mesh.vertices = points;
             mesh.uv = edges;

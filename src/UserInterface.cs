@@ -48,10 +48,10 @@ public class UserInterface : MonoBehaviour {
 
 			}
 
-			GUI.Box(new Rect(0,0,headerW,headerH),new GUIContent(chiliBox));
+			GUI.Box(new Rect(0,0,headerWidth,headerHeight),new GUIContent(chiliBox));
 			GUI.contentColor = Color.black;
-			GUI.Box(new Rect(headerW-15,5,headerW+5,headerH+5),GameManager.chiliCount.ToString());
-			GUI.Box(new Rect(headerW-15,20,headerW+20,headerH+20),GameManager.Points.ToString());
+			GUI.Box(new Rect(headerWidth-15,5,headerWidth+5,headerHeight+5),GameManager.chiliCount.ToString());
+			GUI.Box(new Rect(headerWidth-15,20,headerWidth+20,headerHeight+20),GameManager.Points.ToString());
 		}
 		
 		// PlayerPrefs.GetInt returns 0 for a missing key, so on an empty table any positive score
@@ -132,6 +132,7 @@ public class UserInterface : MonoBehaviour {
 			Time.timeScale = 0;
 	 			if (GUI.Button(new Rect(Screen.width/2 - scoreAreaWidth/2, Screen.height/2 - scoreAreaHeight/2+ scoreAreaHeight, 135, 30), "Return to main menu")){
 					Time.timeScale = 1;
+					ended = false;
 					Application.LoadLevel(0);
 		 		}
 		}

@@ -4,17 +4,21 @@ using Xunit;
 
 public class DrawingTests
 {
-    const string Stroke = "down;frames 1;mouse 260 610;frames 1;mouse 320 620;frames 1;mouse 380 630;frames 1;mouse 440 640;frames 1;mouse 500 650;frames 1;up;frames 1";
+    const string Drag = "down;frames 1;mouse 260 610;frames 1;mouse 320 620;frames 1;mouse 380 630;frames 1;mouse 440 640;frames 1;mouse 500 650;frames 1";
+    const string Stroke = Drag + ";up;frames 1";
 
     [Fact]
     public void StrokeBecomesLineWithMeshAndColliderThenGoes()
     {
         Game.Start(1);
         var first = GameObject.Find("Line");
-        Game.Run("mouse 200 600;" + Stroke);
+        Game.Run("mouse 200 600;" + Drag);
+        var mesh = first.GetComponent<MeshFilter>().mesh;
+        Game.Run("frames 1;up;frames 1");
 
         Assert.Equal(first, CameraPoints.playerDrawnObjects.Single());
-        Assert.Equal(5 * 12, first.GetComponent<MeshFilter>().mesh.vertices.Length);
+        Assert.Same(mesh, first.GetComponent<MeshFilter>().mesh);
+        Assert.Equal(5 * 12, mesh.vertices.Length);
         var collider = first.GetComponent<PolygonCollider2D>();
         Assert.True(collider.enabled && first.GetComponent<MeshRenderer>().enabled);
         Assert.Equal(2 * 6 + 3, collider.points.Length);

@@ -81,8 +81,8 @@ public class RunTests
         Game.Start(1);
         Game.Until(() => GameManager.chiliCount == 1);
         string screen = Host.Show();
-        Assert.Contains("Box (20, 5, 40, 40) \"1\"", screen);
-        Assert.Contains($"Box (20, 20, 55, 55) \"{GameManager.Points}\"", screen);
+        Assert.Contains("Box (65, 5, 85, 85) \"1\"", screen);
+        Assert.Contains($"Box (65, 20, 100, 100) \"{GameManager.Points}\"", screen);
         Game.Until(() => GameManager.berriesCollected == 2);
         Game.Run("frames 1");
         Assert.Equal($"Score {GameManager.Points + 200}", Game.Get<GUIText>("Score").text);
@@ -104,7 +104,7 @@ public class RunTests
         Game.Run("frames 1");
         Assert.DoesNotContain("TextField (526", Host.Show());
         Game.Run("click 590 328;frames 1");
-        Assert.Equal((0, 1f), (Application.loadedLevel, Time.timeScale));
+        Assert.Equal((0, 1f, false), (Application.loadedLevel, Time.timeScale, GameManager.ended));
         Game.Run("click 256 360;frames 20");
         Assert.Equal(1, Application.loadedLevel);
         PlayerPrefs.SetInt("Score5", 0);
@@ -131,7 +131,8 @@ public class RunTests
         Game.Run("frames 60");
         Assert.False(Game.Get<TrailRenderer>("Trail").enabled);
         Assert.Equal(8, camera.orthographicSize, 1);
-        Assert.Equal(Game.At("Player").x + 5, Game.At("CameraRig").x, 1);
+        // At speed 10 the follow lags by about speed times its smooth time of 0.2.
+        Assert.InRange(Game.At("Player").x + 5 - Game.At("CameraRig").x, 1.5f, 2);
 
         Game.Until(() => Game.At("Player").x > 158 && Body.velocity.x == 0);
         Game.Run($"touch {Game.ScreenOf("Box")} began;frames 1");
