@@ -83,7 +83,7 @@ namespace UnityEngine
         }
     }
 
-    public class MeshFilter : Component { Mesh own; public Mesh mesh { get => own ??= new Mesh(); set => own = value; } }
+    public class MeshFilter : Component { Mesh own; public Mesh mesh => own ??= new Mesh(); }
     public class Material : Object { public Color color; }
 
     public class Renderer : Component
