@@ -44,9 +44,8 @@ public class CameraMover : MonoBehaviour {
 			Touch t = Input.GetTouch(0);
 			if (t.phase == TouchPhase.Moved)
 			{
-				float ydelta = t.deltaPosition.y;
-				this.ydelta = ydelta;
-				velocity += new Vector2(0, this.ydelta * speed);
+				ydelta = t.deltaPosition.y;
+				velocity += new Vector2(0, ydelta * speed);
 				// Touch drags add up, but speed is held within ±10 units per second.
 				velocity = new Vector2(0, Mathf.Clamp(velocity.y, -10, 10));
 

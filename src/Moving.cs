@@ -73,8 +73,8 @@ public class Moving : MonoBehaviour {
 		isGrounded = false;
 		old_pos = transform.position.x;
         // Scale of the current screen against a 1920×1200 reference.
-        scale.x = (float)Screen.width / (float)screenCompWidth;
-        scale.y = (float)Screen.height / (float)screenCompHeight;
+        scale.x = (float)Screen.width / screenCompWidth;
+        scale.y = (float)Screen.height / screenCompHeight;
         scale.z = 1;
 
     }
@@ -205,7 +205,7 @@ public class Moving : MonoBehaviour {
 
     void setScale()
     {
-        widthHeighRatio = (float)Screen.width / (float)Screen.height;
+        widthHeighRatio = (float)Screen.width / Screen.height;
     }
 
     public void PlaySound(int clip)

@@ -42,7 +42,7 @@ public class ScreenShake : MonoBehaviour {
             shake = 0.0f;
             if (shaking)
             {
-                cam.transform.localPosition = new Vector3(0, 0, 0); ;
+                cam.transform.localPosition = new Vector3(0, 0, 0);
                 shaking = false;
             }
             

@@ -11,7 +11,7 @@ public class touch : MonoBehaviour {
 			 
  				Touch theTouch = Input.GetTouch(0);
 	            Vector3 tapCoord = Camera.main.ScreenToWorldPoint(theTouch.position);
- 		        RaycastHit2D hit = Physics2D.Raycast((Vector2)tapCoord, Vector2.zero);
+ 		        RaycastHit2D hit = Physics2D.Raycast(tapCoord, Vector2.zero);
  		
 				
 				if(hit.collider != null && hit.collider.tag == "Box"){
