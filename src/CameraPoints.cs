@@ -14,7 +14,7 @@ public class CameraPoints : MonoBehaviour {
 	private Vector3 piste;
     private Vector3 tempPiste;
     public float distance;
-	private Vector3 test;
+	private Vector3 lastPointScreenPos;
 	private int x;
 	private int y;
 	private int z;
@@ -91,7 +91,7 @@ public class CameraPoints : MonoBehaviour {
 			// A point is added only while held, within drawtime of the press, and after the cursor
 			// moved more than distance screen pixels (x plus y) from the last point. Example: last
 			// (100,100), now (104,103) gives 7.
-			if (Input.GetButton("Fire1") && Mathf.Abs(test.x - Input.mousePosition.x) + Mathf.Abs(test.y - Input.mousePosition.y) > distance && time + drawtime > Time.time)
+			if (Input.GetButton("Fire1") && Mathf.Abs(lastPointScreenPos.x - Input.mousePosition.x) + Mathf.Abs(lastPointScreenPos.y - Input.mousePosition.y) > distance && time + drawtime > Time.time)
 			{
 					readyForNext = false;
 
@@ -103,7 +103,7 @@ public class CameraPoints : MonoBehaviour {
 						endDraw = false;
 
 						piste = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, Camera.main.nearClipPlane));
-						test = Input.mousePosition;
+						lastPointScreenPos = Input.mousePosition;
 						collectedPoints.Add(piste);
 					}
 			}

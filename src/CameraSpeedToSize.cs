@@ -7,7 +7,7 @@ public class CameraSpeedToSize : MonoBehaviour
 	public Vector2 speed;
 	public Vector2 playervelocity;
 
-	float playerVel = 0.0f;
+	float cameraSizeVelocity = 0.0f;
 	float cameraSizeInput;
 	float playerSpeedHelper;
 
@@ -37,7 +37,7 @@ public class CameraSpeedToSize : MonoBehaviour
 		transform.position = new Vector3(target.position.x + playerPlusX, target.position.y + playerPlusY, -7);
 
 		velocity = new Vector2(0.5f, 0.5f);
-		playerVel = 0.5f;
+		cameraSizeVelocity = 0.5f;
 
 	}
 
@@ -54,7 +54,7 @@ public class CameraSpeedToSize : MonoBehaviour
 
 		// Size follows absolute horizontal speed, so faster means zoomed out. Example: speed 12
 		// with minCam 5, maxCam 10 aims at 10.
-		float newSize = Mathf.SmoothDamp(cam.orthographicSize, cameraSizeInput, ref playerVel, smoothTimeCameraSize);
+		float newSize = Mathf.SmoothDamp(cam.orthographicSize, cameraSizeInput, ref cameraSizeVelocity, smoothTimeCameraSize);
 		cam.orthographicSize = newSize;
 
 		//Followplayer

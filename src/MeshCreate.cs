@@ -11,7 +11,7 @@ public class MeshCreate : MonoBehaviour {
     public static List<Vector2> colliderPoints = new List<Vector2>();
     //arrayt
     private Vector3[] points;
-    private Vector2[] edges;
+    private Vector2[] uvs;
     private int[] triangles;
     private Vector2[] colliderEdge;
     private Vector3 piste;
@@ -143,7 +143,7 @@ public class MeshCreate : MonoBehaviour {
 
 
             points = new Vector3[vertexPoints.Count];
-            edges = new Vector2[vertexPoints.Count];
+            uvs = new Vector2[vertexPoints.Count];
             // Vertices are not shared, so the index list is simply 0..count-1.
             triangles = new int[points.Length];
             colliderEdge = new Vector2[colliderPoints.Count];
@@ -154,10 +154,10 @@ public class MeshCreate : MonoBehaviour {
                 points[i] = new Vector3(piste.x, piste.y, 0f);
                 
             }
-            for (int i = 0; i < edges.Length; i++)
+            for (int i = 0; i < uvs.Length; i++)
             {
                 // UVs are the world x and y of each vertex.
-                edges[i] = new Vector2(vertexPoints[i].x, vertexPoints[i].y);
+                uvs[i] = new Vector2(vertexPoints[i].x, vertexPoints[i].y);
             }
             for (int i = 0; i < triangles.Length; i++)
             {
@@ -180,7 +180,7 @@ public class MeshCreate : MonoBehaviour {
             Mesh mesh = GetComponent<MeshFilter>().mesh;
             mesh.Clear();
             mesh.vertices = points;
-            mesh.uv = edges;
+            mesh.uv = uvs;
             mesh.triangles = triangles;
             mesh.RecalculateNormals();
             GetComponent<MeshRenderer>().enabled = true;

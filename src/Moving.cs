@@ -100,13 +100,13 @@ public class Moving : MonoBehaviour {
 		alkuBoostiJou();
         setScale();
 		MovementChecker ();
-        helper();
+        startPendingBoost();
 		
 
         if (!Moving.isGrounded)
             Moving.playerSpeed = rigidbody2D.velocity.x;
 	}
-    void helper()
+    void startPendingBoost()
     {
         if (boosthelper)
         {
